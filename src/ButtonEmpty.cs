@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ButtonEmpty : MonoBehaviour
+{
+    private GUIManager ptrGUIMgr;
+
+    void Awake()
+    {
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    /// <summary>
+    /// Private, so outside callers can reach it only by name, for example through SendMessage.
+    /// </summary>
+    private void onGUIDown(Touch pTouch)
+    {
+    }
+
+    private void onGUIUp(Touch pTouch)
+    {
+    }
+
+}

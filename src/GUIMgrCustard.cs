@@ -1,0 +1,133 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Unity adds a GUIManager when this component is added, so one is present on the same GameObject.
+/// </summary>
+[RequireComponent(typeof(GUIManager))]
+public class GUIMgrCustard : MonoBehaviour
+{
+    public GUIAudioMgr ptrGUIAudioMgr;
+
+    // GUI buttons information.
+    public GUIQuadObj guiBtnCamera;
+    /// <summary>
+    /// Public, so these are wired up in the Inspector and stay null until assigned there.
+    /// </summary>
+    public GUIQuadObj guiBtnDance;
+    public GUIQuadObj guiBtnToMenu;
+    /// <summary>
+    /// Button is the class from GUIQuadObj.cs, not a UnityEngine.UI type; this file imports only
+    /// UnityEngine.
+    /// </summary>
+    public Button btnScriptCamera;
+    public Button btnScriptDance;
+    public Button btnScriptToMenu;
+    public AudioClip sndCamera;
+    public AudioClip sndDance;
+    public AudioClip sndToMenu;
+
+    private StateGUIMgrCustard statePreInit;
+    private StateGUIMgrCustard stateInit;
+    private StateGUIMgrCustard stateIntro;
+    private StateGUIMgrCustard stateActive;
+    private StateGUIMgrCustard statePaused;
+
+    private StateGUIMgrCustard currentState;
+    private StateGUIMgrCustard previousState;
+    private StateGUIMgrCustard nextState;
+
+    // Transition completion flag.
+    private bool bEnteringState;
+
+    // Transition completion flag.
+    private bool bExitingState;
+
+    // Initialization flag.
+    private bool bIsInitialized;
+
+    private GUIManager ptrGUIManager;
+    private CameraMgrCustard ptrCameraMgr;
+
+    /// <summary>
+    /// Separate sources can play at the same time, while a single AudioSource's Play restarts its
+    /// one clip.
+    /// </summary>
+    private AudioSource defaultBtnAudioSrc;
+    private AudioSource danceBtnAudioSrc;
+
+    // Indicates whether any button is touched or not.
+    private bool bIsAnyButtonTouched;
+
+
+    /// <summary>
+    /// This is write-only, with no getter for other components to read.
+    /// </summary>
+    public bool AnyButtonTouched { set { bIsAnyButtonTouched = value; } }
+
+
+    void Awake()
+    {
+    }
+
+    public void Initialize()
+    {
+    }
+
+    public void ShowGUI()
+    {
+    }
+
+    public void Pause()
+    {
+    }
+
+    public void Unpause()
+    {
+    }
+
+    public void OnPlayButtonSound(string btnName)
+    {
+    }
+
+    public void OnButtonMessage(string btnName)
+    {
+    }
+
+    void ChangeState(StateGUIMgrCustard newState)
+    {
+    }
+
+    // Update is called once per frame
+    void Update ()
+	{
+	}
+
+    /// <summary>
+    /// Pre-initialization state (waiting state).
+    /// </summary>
+    void PreInit()
+    {
+    }
+
+    /// <summary>
+    /// Initialization state.
+    /// </summary>
+    void Init()
+    {
+    }
+
+    /// <summary>
+    /// Active state.
+    /// </summary>
+    void Active()
+    {
+    }
+
+    /// <summary>
+    /// Pause state.
+    /// </summary>
+    void Paused()
+    {
+    }
+}

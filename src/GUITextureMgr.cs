@@ -1,0 +1,28 @@
+using System.Collections;
+using UnityEngine;
+
+
+public class GUITextureMgr : MonoBehaviour
+{
+    private GUIManager ptrGUIMgr;
+
+    private int AllocBlockSize;
+
+    /// <summary>
+    /// This is an untyped ArrayList, so each entry must be cast back when read.
+    /// </summary>
+    private ArrayList pTextureBuffer;
+
+    public void Init()
+    {
+    }
+
+    public void ResetGUI()
+    {
+    }
+
+    // Use this for initialization
+    private void Awake()
+    {
+    }
+}

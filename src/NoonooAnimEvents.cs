@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Animation-event sound hooks for the robot; the method names must match the event names set on
+/// its animation clips.
+/// </summary>
+public class NoonooAnimEvents : MonoBehaviour
+{
+	public AudioClip					clipTrundle;
+	public AudioClip					clipEyesMove;
+	public AudioClip					clipFullTummy;
+	public AudioClip					clipSlurp01;
+	public AudioClip					clipSlurp02;
+
+	public void OnTrundle()
+	{
+	}
+
+	public void OnEyesMove()
+	{
+	}
+
+	public void OnFullTummy()
+	{
+	}
+
+	public void OnSlurp01()
+	{
+	}
+
+	public void OnSlurp02()
+	{
+	}
+}
