@@ -29,6 +29,8 @@ public partial class CS_TubbyWaypointActivity : MonoBehaviour
 	private float d_player_runspeed;
 	private float d_player_walkrot_speed;
 	private float d_player_runrot_speed;
+	private float d_idle_time_min;
+	private float d_idle_time_max;
 	
 	// internal params
 	private float cur_move_speed;

@@ -28,6 +28,18 @@ public partial class CameraMgrCustard : MonoBehaviour
 	private CamBehaviour01				cam01Script;
 	private int							camViewIndex;
 
+	/// <summary>
+	/// Field of view of both cameras.
+	/// </summary>
+	private float Fov
+	{
+		set
+		{
+			cam1.GetComponent<Camera>().fieldOfView = value;
+			cam2.GetComponent<Camera>().fieldOfView = value;
+		}
+	}
+
     // -------------------------------------------------------------------
     // Methods
     // -------------------------------------------------------------------

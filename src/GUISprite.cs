@@ -18,6 +18,15 @@ public class GUISprite
 	protected GUIQuadMgr m_manager;
 
     protected bool m_hidden;
+    protected Vector2 m_lowerLeftUV;
+    protected Vector2 m_UVDimensions;
+    protected Color m_color;
+
+    // corners relative to the client: top-left, bottom-left, bottom-right, top-right
+    public Vector3 v1;
+    public Vector3 v2;
+    public Vector3 v3;
+    public Vector3 v4;
 
     // public access
     public Transform clientTransform;
@@ -72,14 +81,22 @@ public class GUISprite
     { 
         set 
         { 
+            m_lowerLeftUV = value;
+            m_manager.UpdateUV(this);
         } 
     }
     public Vector2 uvDimensions 
     { 
         set 
         { 
+            m_UVDimensions = value;
+            m_manager.UpdateUV(this);
         } 
     }
+    public Vector2 LowerLeftUV { get { return m_lowerLeftUV; } }
+    public Vector2 UVDimensions { get { return m_UVDimensions; } }
+    public bool IsHidden { get { return m_hidden; } }
+    public Color Color { get { return m_color; } }
 
     // hidden attribute
     public bool hidden 
@@ -96,6 +113,8 @@ public class GUISprite
     {
         set 
         {
+            m_color = value;
+            m_manager.UpdateColors(this);
         } 
     }
 
@@ -105,24 +124,51 @@ public class GUISprite
     // change size of quad
     public void SetSizeXY(float width, float height)
     {
+        m_width = width;
+        m_height = height;
+        v1 = new Vector3(-width / 2, height / 2, m_depth);
+        v2 = new Vector3(-width / 2, -height / 2, m_depth);
+        v3 = new Vector3(width / 2, -height / 2, m_depth);
+        v4 = new Vector3(width / 2, height / 2, m_depth);
     }
     public void SetSizeXZ(float width, float height)
     {
+        m_width = width;
+        m_height = height;
+        v1 = new Vector3(-width / 2, m_depth, height / 2);
+        v2 = new Vector3(-width / 2, m_depth, -height / 2);
+        v3 = new Vector3(width / 2, m_depth, -height / 2);
+        v4 = new Vector3(width / 2, m_depth, height / 2);
     }
     public void SetSizeYZ(float width, float height)
     {
+        m_width = width;
+        m_height = height;
+        v1 = new Vector3(m_depth, height / 2, -width / 2);
+        v2 = new Vector3(m_depth, -height / 2, -width / 2);
+        v3 = new Vector3(m_depth, -height / 2, width / 2);
+        v4 = new Vector3(m_depth, height / 2, width / 2);
     }
 
     // convenience function for calling all three size functions
     public void Resize(float width, float height)
     {
+        if (m_manager.plane == GUIQuadMgr.SPRITE_PLANE.XZ)
+            SetSizeXZ(width, height);
+        else if (m_manager.plane == GUIQuadMgr.SPRITE_PLANE.YZ)
+            SetSizeYZ(width, height);
+        else
+            SetSizeXY(width, height);
+        Transform();
     }
 
     public void Transform()
     {
+        m_manager.Transform(this);
     }
 
     public void TransformBillboarded(Transform t)
     {
+        m_manager.TransformBillboarded(this);
     }
 }

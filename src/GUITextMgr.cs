@@ -15,14 +15,18 @@ public class GUITextMgr : MonoBehaviour
 
     public void Init()
     {
+        AllocBlockSize = 16;
+        pTextBuffer = new ArrayList(AllocBlockSize);
     }
 
     public void ResetGUI()
     {
+        pTextBuffer.Clear();
     }
 
     // Use this for initialization
     void Awake()
     {
+        ptrGUIMgr = GetComponent<GUIManager>();
     }
 }

@@ -15,14 +15,18 @@ public class GUITextureMgr : MonoBehaviour
 
     public void Init()
     {
+        AllocBlockSize = 16;
+        pTextureBuffer = new ArrayList(AllocBlockSize);
     }
 
     public void ResetGUI()
     {
+        pTextureBuffer.Clear();
     }
 
     // Use this for initialization
     private void Awake()
     {
+        ptrGUIMgr = GetComponent<GUIManager>();
     }
 }

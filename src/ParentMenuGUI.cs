@@ -217,6 +217,8 @@ public class HelloSequence : MonoBehaviour
 
 	private void Start()
 	{
+		GetComponent<MeshRenderer>().material.mainTexture = txtHelloSequenceBG;
+		Application.LoadLevel("MainMenu");
 	}
 }
 

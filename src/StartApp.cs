@@ -7,5 +7,6 @@ public class StartApp : MonoBehaviour
     /// </summary>
     void Start()
     {
+        Application.LoadLevel("HelloSequence");
     }
 }
