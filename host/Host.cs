@@ -14,6 +14,11 @@ public static class Host
 		Engine.Reset();
 		Levels.Register();
 		Engine.Load("StartApp");
+		Commands(input);
+	}
+
+	public static void Commands(TextReader input)
+	{
 		string line;
 		while ((line = input.ReadLine()) != null)
 		{

@@ -34,28 +34,55 @@ public class Button : MonoBehaviour
 
     private void Awake()
     {
+        thisObj = GetComponent<GUIQuadObj>();
+        thisTransform = transform;
+        thisAudioSource = GetComponent<AudioSource>();
     }
 
     // Use this for initialization
     private void Start()
     {
+        ptrGUIMgr = FindObjectOfType<GUIManager>();
+        ptrGUIObj = ptrGUIMgr.gameObject;
+        ptrBtnParticleMgr = FindObjectOfType<ButtonParticleMgr>();
     }
 
     private void onGUIDown(Touch pTouch)
     {
+        bIsTouched = true;
+        bIsFocused = true;
+        ptrBtnParticleMgr.ActivateParticle(thisTransform);
     }
 
     private void onGUIUp(Touch pTouch)
     {
+        if (!bIsFocused)
+            return;
+        CancelFocused();
+        ptrGUIObj.SendMessage("OnPlayButtonSound", name);
+        if (bIsDoubleTapOn && !bIsDoubleTapped)
+        {
+            bIsDoubleTapped = true;
+            fDoubleTapStart = Time.time;
+            return;
+        }
+        bIsDoubleTapped = false;
+        ptrGUIObj.SendMessage("OnButtonMessage", name);
     }
 
     public void CancelFocused()
     {
+        bIsTouched = false;
+        bIsFocused = false;
     }
 	
     // Update is called once per frame
 	void Update ()
 	{
+        if (bIsDoubleTapped && Time.time - fDoubleTapStart > DOUBLE_TAP_TIME)
+            bIsDoubleTapped = false;
+        if (bIsFocused && Input.touchCount == 0)
+            CancelFocused();
 	}
 
 }

@@ -13,10 +13,14 @@ public class ButtonCommonInfo : MonoBehaviour
 
     void Awake()
     {
+        ptrGUIMgr = GetComponent<GUIManager>();
     }
 
     // Update is called once per frame
     void Update ()
     {
+        iTouchCount = Input.touchCount;
+        if (iTouchCount == 0)
+            bIsAnyButtonTouched = false;
     }
 }

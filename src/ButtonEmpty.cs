@@ -6,6 +6,7 @@ public class ButtonEmpty : MonoBehaviour
 
     void Awake()
     {
+        ptrGUIMgr = FindObjectOfType<GUIManager>();
     }
 
     // Use this for initialization
@@ -18,6 +19,7 @@ public class ButtonEmpty : MonoBehaviour
     /// </summary>
     private void onGUIDown(Touch pTouch)
     {
+        // Takes the touch, so that nothing under this quad gets it.
     }
 
     private void onGUIUp(Touch pTouch)

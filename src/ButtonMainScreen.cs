@@ -51,19 +51,48 @@ public class ButtonMainScreen : MonoBehaviour
     // Use this for initialization
     private void Awake()
     {
+        thisObj = GetComponent<GUIQuadObj>();
+        thisTransform = transform;
+        thisRigidBody = GetComponent<Rigidbody>();
+        thisJoint = GetComponent<SpringJoint>();
+        thisAudioSource = GetComponent<AudioSource>();
     }
 
     // Use this for initialization
     private void Start()
     {
+        ptrGUIMgr = FindObjectOfType<GUIManager>();
+        ptrBtnCommon = FindObjectOfType<ButtonCommonInfo>();
+        ptrGUIMgrMainMenu = FindObjectOfType<GUIMgrMainMenu>();
+        ptrBtnParticleMgr = FindObjectOfType<ButtonParticleMgr>();
+        bIsSpringActive = true;
     }
 
     private void onGUIDown(Touch pTouch)
     {
+        bIsTouched = true;
+        bIsFocused = true;
+        ptrBtnCommon.AnyButtonTouched = true;
+        thisAudioSource.PlayOneShot(sndTouched);
+        ptrBtnParticleMgr.ActivateParticle(thisTransform);
+        FindObjectOfType<ButtonTrailMgr>().ActivateTrail(thisTransform);
+        SetSpringAsleep();
+        SetSpringTimerOn();
     }
 
     private void onGUIUp(Touch pTouch)
     {
+        if (!bIsFocused)
+            return;
+        CancelFocused();
+        if (!bIsDoubleTapped)
+        {
+            bIsDoubleTapped = true;
+            fDoubleTapStart = Time.time;
+            return;
+        }
+        bIsDoubleTapped = false;
+        ptrGUIMgrMainMenu.OnButtonMessage(name);
     }
 
     /// <summary>
@@ -72,18 +101,26 @@ public class ButtonMainScreen : MonoBehaviour
     /// </summary>
     void OnCollisionEnter(Collision collision)
     {
+        thisAudioSource.PlayOneShot(sndCollision);
     }
 
     public void CancelFocused()
     {
+        bIsTouched = false;
+        bIsFocused = false;
+        ptrBtnCommon.AnyButtonTouched = false;
     }
 
     public void SetSpringAsleep()
     {
+        bIsSpringActive = false;
+        thisRigidBody.Sleep();
     }
     
     public void SetSpringTimerOn()
     {
+        bIsSpringTimerActive = true;
+        fSpringSleepStartedAt = Time.time;
     }
 
     /// <summary>
@@ -91,14 +128,22 @@ public class ButtonMainScreen : MonoBehaviour
     /// </summary>
     private void SetSpringAwake()
     {
+        bIsSpringActive = true;
+        bIsSpringTimerActive = false;
+        thisRigidBody.WakeUp();
     }
 	
     // Update is called once per frame
 	void Update ()
 	{
+        if (bIsSpringTimerActive && Time.time - fSpringSleepStartedAt >= SPRING_SLEEP_TIME)
+            SetSpringAwake();
+        if (bIsDoubleTapped && Time.time - fDoubleTapStart > DOUBLE_TAP_TIME)
+            bIsDoubleTapped = false;
 	}
 
 	void FixedUpdate()
     {
+        fSpeed = thisRigidBody.velocity.magnitude;
     }
 }

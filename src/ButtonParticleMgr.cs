@@ -17,13 +17,25 @@ public class ButtonParticleMgr : MonoBehaviour
 
     void Start()
     {
+        iNumParticles = particles.Length;
+        iParticleIndex = 0;
     }
 
     public void ActivateParticle(Transform button)
     {
+        tfmButton = button;
+        ButtonParticle particle = particles[iParticleIndex].GetComponent<ButtonParticle>();
+        particle.SetTarget(button);
+        particle.StartAnimation();
+        iParticleIndex = (iParticleIndex + 1) % iNumParticles;
+        iCount++;
+        bIsActive = true;
     }
 
     public void DeactivateParticle()
     {
+        foreach (GUIQuadObj particle in particles)
+            particle.GetComponent<ButtonParticle>().StopAnimation();
+        bIsActive = false;
     }
 }

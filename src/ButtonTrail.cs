@@ -9,18 +9,22 @@ public class ButtonTrail : MonoBehaviour
 
     void Awake()
     {
+        thisObj = GetComponent<GUIQuadObj>();
     }
 
     // Use this for initialization
     void Start ()
     {
+        thisObj.Hide(true);
 	}
 
     public void StartAnimation()
     {
+        thisObj.Hide(false);
     }
 
     public void StopAnimation()
     {
+        thisObj.Hide(true);
     }
 }

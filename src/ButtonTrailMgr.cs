@@ -22,29 +22,51 @@ public class ButtonTrailMgr : MonoBehaviour
 
     void OnApplicationQuit()
     {
+        instance = null;
     }
 
     void Awake()
     {
+        instance = this;
     }
 
     public void InitTrail(Transform button)
     {
+        tfmButton = button;
+        iTrailIndex = 0;
     }
 
     public void ActivateTrail(Transform button)
     {
+        InitTrail(button);
+        bIsActive = true;
+        UpdateTrail(button);
     }
 
+    /// <summary>
+    /// Lays the next trail quad where the button or finger is now.
+    /// </summary>
     public void UpdateTrail(Transform button)
     {
+        if (!bIsActive)
+            ActivateTrail(button);
+        trails[iTrailIndex].transform.position = button.position;
+        trails[iTrailIndex].GetComponent<ButtonTrail>().StartAnimation();
+        iTrailIndex = (iTrailIndex + 1) % trails.Length;
+        fLastUpdateTrailStartedAt = Time.time;
     }
 
     public void DeactivateTrail()
     {
+        foreach (GUIQuadObj trail in trails)
+            trail.GetComponent<ButtonTrail>().StopAnimation();
+        bIsActive = false;
     }
 
     void Update()
     {
+        // The trail fades a second after it was last laid.
+        if (bIsActive && Time.time - fLastUpdateTrailStartedAt > 1.0f)
+            DeactivateTrail();
     }
 }

@@ -12,14 +12,19 @@ public class GUIAudioMgr : MonoBehaviour
 
     private void Awake()
     {
+        thisTransform = transform;
+        thisAudioSource = GetComponent<AudioSource>();
     }
 
     // Use this for initialization
     void Start()
     {
+        if (ptrCamera == null)
+            ptrCamera = Camera.main.transform;
     }
 
     private void Update()
     {
+        thisTransform.position = ptrCamera.position;
     }
 }

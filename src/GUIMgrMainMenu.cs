@@ -28,18 +28,36 @@ public class GUIMgrMainMenu : MonoBehaviour
 
     void Awake()
     {
+        ptrGUIManager = GetComponent<GUIManager>();
+        thisAudioSource = GetComponent<AudioSource>();
     }
 
     // Use this for initialization
     void Start ()
     {
+        ChangeState(State.Initialize);
     }
 
     void ChangeState(State state)
     {
+        switch (state)
+        {
+            case State.Initialize:
+                thisAudioSource.clip = sndTheme;
+                thisAudioSource.loop = true;
+                ChangeState(State.DisplayGUI);
+                break;
+            case State.DisplayGUI:
+                thisAudioSource.Play();
+                break;
+            case State.Pause:
+                thisAudioSource.Pause();
+                break;
+        }
     }
 
     public void OnButtonMessage(string btnName)
     {
+        Application.LoadLevel(btnName);
     }
 }

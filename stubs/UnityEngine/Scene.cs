@@ -86,6 +86,10 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
+		private bool sleeping;
+		public void Sleep() { sleeping = true; }
+		public void WakeUp() { sleeping = false; }
+		public bool IsSleeping() { return sleeping; }
 	}
 
 	public class SpringJoint : Component
