@@ -2,10 +2,18 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using UnityEngine;
 
 public static class Host
 {
+	static Host()
+	{
+		// The phone's native web view ("__Internal") is the stand-in built from stubs/webview.
+		NativeLibrary.SetDllImportResolver(typeof(ParentMenuGUI).Assembly, (name, asm, path) =>
+			NativeLibrary.Load(Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "libwebview.so")));
+	}
+
 	public static void Main() { Run(Console.In); }
 
 	/// <summary>Starts the game afresh and carries out the typed commands, one a line.</summary>
@@ -27,7 +35,7 @@ public static class Host
 			var pos = a.Length > 2 ? new Vector2(float.Parse(a[1]), float.Parse(a[2])) : Vector2.zero;
 			switch (a[0])
 			{
-				case "tap": Touch(TouchPhase.Began, pos); Touch(TouchPhase.Ended, pos); break;
+				case "tap": Touch(TouchPhase.Began, pos); Touch(TouchPhase.Ended, pos); Engine.Frame(); break;
 				case "down": Touch(TouchPhase.Began, pos); break;
 				case "move": Touch(TouchPhase.Moved, pos); break;
 				case "up": if (Input.touchCount > 0) Touch(TouchPhase.Ended, Input.GetTouch(0).position); break;

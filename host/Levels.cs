@@ -8,7 +8,13 @@ public static class Levels
 	{
 		Add("StartApp", () => Obj("StartApp", null, typeof(StartApp), typeof(SegueInputManager), typeof(InputCommonInfo)));
 		Add("HelloSequence", () => Obj("HelloSequence", null, typeof(HelloSequence), typeof(MeshRenderer)));
-		Add("ParentMenu", () => { });
+		Add("ParentMenu", () =>
+		{
+			var menu = Obj("ParentMenu", null, typeof(AudioSource), typeof(ParentMenuGUI)).GetComponent<ParentMenuGUI>();
+			menu.LoadingScreenObj = Obj("LoadingScreen", null, typeof(MeshRenderer));
+			menu.LoadingScreenObj.SetActive(false);
+		});
+		Add("Generic", () => Obj("Generic", null, typeof(GenericActivity)));
 		Add("Custard", () => { });
 		Add("MainMenu", () =>
 		{

@@ -22,5 +22,16 @@ public static class Run
 		return output.ToString();
 	}
 
+	/// <summary>Starts, goes on to the level named and carries out the commands there.</summary>
+	public static string Level(string name, string commands)
+	{
+		Cmd("wait 0.2");
+		Engine.Load(name);
+		return Cmd(commands, false);
+	}
+
+	/// <summary>Carries on with the commands and gives back the screen after them.</summary>
+	public static string Screen(string commands) { return Cmd(commands + "\nscreen", false); }
+
 	public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 }
