@@ -54,30 +54,55 @@ public class AICustard : MonoBehaviour
 	// -------------------------------------------------------------------
 	private void Awake()
 	{
+		K_AI_ON_AT_TABLE_DELAY = 6.0f;
+		K_AI_ON_AT_MACHINE_DELAY = 0.5f;
+		K_AI_ON_AT_DRINKING_DELAY = 6.0f;
+		statePreInit = PreInit;
+		stateInit = Init;
+		stateIdle = Idle;
+		stateAtTable = AtTable;
+		stateAtMachine = AtMachine;
+		stateAtTableDrinking = AtTableDrinking;
+		statePaused = Paused;
+		currentState = statePreInit;
 	}
 
 	public void Initialize()
 	{
+		ChangeState(stateInit);
 	}
 
 	public void Activate()
 	{
+		ChangeState(stateIdle);
 	}
 
 	public void Pause()
 	{
+		ChangeState(statePaused);
 	}
 
 	public void Unpause()
 	{
+		ChangeState(previousState);
 	}
 
 	private void ChangeState(StateAICustard newState)
 	{
+		nextState = newState;
+		bExitingState = true;
 	}
 
 	private void Update()
 	{
+		currentState();
+		if (bExitingState)
+		{
+			previousState = currentState;
+			currentState = nextState;
+			bEnteringState = true;
+			bExitingState = false;
+		}
 	}
 
 	/// <summary>
@@ -85,10 +110,13 @@ public class AICustard : MonoBehaviour
 	/// </summary>
 	public void ScreenTouched()
 	{
+		if (currentState != statePaused)
+			ChangeState(stateIdle);
 	}
 
 	public void ScreenTouchEnded()
 	{
+		fResetStartedAt = Time.time;
 	}
 
 	/// <summary>
@@ -96,14 +124,17 @@ public class AICustard : MonoBehaviour
 	/// </summary>
 	public void OnTableEvent()
 	{
+		postIdleState = stateAtTable;
 	}
 
 	public void OnMachineEvent()
 	{
+		postIdleState = stateAtMachine;
 	}
 
 	public void OnTableDrinkingEvent()
 	{
+		postIdleState = stateAtTableDrinking;
 	}
 
 	private void PreInit()
@@ -114,20 +145,46 @@ public class AICustard : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Waits the phase's delay with no touch, then plays the phase once.
+	/// </summary>
 	private void Idle()
 	{
+		if (bEnteringState)
+		{
+			bEnteringState = false;
+			fResetStartedAt = Time.time;
+		}
+		float fDelay = postIdleState == stateAtMachine ? K_AI_ON_AT_MACHINE_DELAY
+			: postIdleState == stateAtTableDrinking ? K_AI_ON_AT_DRINKING_DELAY : K_AI_ON_AT_TABLE_DELAY;
+		if (postIdleState != null && Time.time - fResetStartedAt > fDelay)
+			ChangeState(postIdleState);
 	}
 
 	private void AtTable()
 	{
+		foreach (TeletubbyCustard tubby in tubbies)
+		{
+			if (!tubby.HasCustard)
+			{
+				ptrSceneMgr.OnTubbyTouched(tubby.name);
+				break;
+			}
+		}
+		ChangeState(stateIdle);
 	}
 
 	private void AtMachine()
 	{
+		if (!ptrSceneMgr.custardMachine.IsBowlFull)
+			ptrSceneMgr.OnMachineTouched("MachineButton");
+		ChangeState(stateIdle);
 	}
 
 	private void AtTableDrinking()
 	{
+		ptrSceneMgr.ScreenTouchedAI();
+		ChangeState(stateIdle);
 	}
 
 	private void Paused()

@@ -99,22 +99,43 @@ public partial class CS_TubbyWaypointActivity : MonoBehaviour
 
 	public void Awake()
 	{
+		d_player_walkspeed = 1.0f;
+		d_player_runspeed = 2.0f;
+		d_player_walkrot_speed = 90.0f;
+		d_player_runrot_speed = 180.0f;
+		d_idle_time_min = 2.0f;
+		d_idle_time_max = 5.0f;
+		thisShadow = decalShadow;
+		fShadowGroundOffset = 2.0f;
 	}
 
 	public void  SetActive(bool bIsActive)
 	{
+		gameObject.SetActive(bIsActive);
+		thisShadow.SetActive(bIsActive);
 	}
 
 	public void  PlayTubbyCustardClip()
 	{
+		AudioSource source = GetComponent<AudioSource>();
+		bTubbyClipActive = source.isPlaying;
+		if (bTubbyClipActive)
+			return;
+		source.clip = clipTubbyCustard;
+		source.Play();
+		StartAnimation(AnimState.Waving);
 	}
 	
 	public void  SetStartingWP(WayPointSet wp)
 	{
+		GameObject wpSet = wp == WayPointSet.WP1 ? wayPointStart1 : wp == WayPointSet.WP2 ? wayPointStart2 : wayPointStart3;
+		cur_wp = wpSet.transform.GetChild(0).gameObject;
+		transform.position = cur_wp.transform.position;
 	}
 
     public void Start()
     {
+		ChangeState(AIState.Idling01);
 	}
 
     public void StartAnimation(AnimState animtype)
@@ -146,6 +167,8 @@ public partial class CS_TubbyWaypointActivity : MonoBehaviour
 		// Fades the outgoing clip toward full weight over 0.5 s so that the following Play does
 		// not pop.
 		GetComponent<Animation>().Blend(cur_animstate.ToString(), 1.0f, 0.5f);
+		if (aiType == AIState.WavingToPlayer)
+			GetComponent<AudioSource>().PlayOneShot(clipEhOh);
 		
 		switch (cur_aistate)
 		{
@@ -167,6 +190,7 @@ public partial class CS_TubbyWaypointActivity : MonoBehaviour
 	
 	public void Update()
 	{
+		UpdateFollowWP(Time.deltaTime, cur_aistate == AIState.Idling02 ? -1 : 1);
 		switch (cur_aistate)
 		{
 			case AIState.Idling01:
@@ -286,6 +310,19 @@ public partial class CS_TubbyWaypointActivity : MonoBehaviour
 	
 	public void UpdateFollowWP (float deltatime, int followdir)
 	{
+		if (cur_wp == null)
+			return;
+		Vector3 target = cur_wp.transform.position;
+		transform.position = Vector3.MoveTowards(transform.position, target, cur_move_speed * deltatime);
+		if (transform.position == target)
+		{
+			// On to the next point of the set, forwards or backwards, round and round.
+			Transform wpSet = cur_wp.transform.parent;
+			int count = wpSet.childCount;
+			cur_wp = wpSet.GetChild((cur_wp.transform.GetSiblingIndex() + followdir + count) % count).gameObject;
+			transform.LookAt(cur_wp.transform.position);
+		}
+		UpdateShadow();
 	}
 	
 	void UpdateShadow ()

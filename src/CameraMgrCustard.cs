@@ -49,30 +49,45 @@ public partial class CameraMgrCustard : MonoBehaviour
 		//Need to find a suitable default view to activate cameras for embarassments
 		camViewIndex = Mathf.CeilToInt(Random.Range(-0.49f, cam01Positions.Length-0.51f));
 #endregion
+		fadeScript = GetComponent<CameraFadeInOut>();
+		cam01Script = cam1.GetComponent<CamBehaviour01>();
+		cam01Script.SetView(cam01Positions[camViewIndex]);
 	}
 	
 	public void FadeIn(float fPause)
 	{
+		fadeScript.FadeIn(fPause);
 	}
 
 	public void FadeInFast()
 	{
+		fadeScript.FadeIn(0.3f);
 	}
 
 	public void FadeOut(float fPause)
 	{
+		fadeScript.FadeOut(fPause);
 	}
 
 	public void FadeOutFast()
 	{
+		fadeScript.FadeOut(0.3f);
 	}
 
 	public void ChangeCameraView()
 	{
+		camViewIndex = (camViewIndex + 1) % cam01Positions.Length;
+		cam01Script.SetView(cam01Positions[camViewIndex]);
 	}
 
+	/// <summary>
+	/// Keeps the corner double-tap colliders at the top corners of the camera in use.
+	/// </summary>
 	private void Update()
 	{
+		Camera cam = Camera.main;
+		doubleTapTopLeft.position = cam.ScreenToWorldPoint(new Vector3(30, Screen.height - 30, 2));
+		doubleTapTopRight.position = cam.ScreenToWorldPoint(new Vector3(Screen.width - 30, Screen.height - 30, 2));
 	}
 	
     /// <summary>

@@ -18,37 +18,46 @@ public class CustardMachineAnimEvents : MonoBehaviour
 
 	public void OnBtnPressStart()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipBtnPressStart);
 	}
 
 	public void OnStartGurgle()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipStartGurgle);
 	}
 
 	public void OnBtnPressOpenDoor()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipBtnPressDoorsOpen);
 	}
 
 	public void OnOpenDoor()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipDoorsOpen);
 	}
 
 	public void OnBtnPressGetBowl()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipBowlOut);
 	}
 
 	public void OnBtnPressDropArm()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipBtnPressDropArm);
 	}
 
 	public void OnDropArm()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipDropArm);
 	}
 
 	public void OnBtnPressGetCustard()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipBtnPressCustard);
 	}
 
 	public void OnGetCustard()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipCustard);
 	}
 }

@@ -50,10 +50,36 @@ public class CustardMachineLights : MonoBehaviour
 	// -------------------------------------------------------------------
 	private void Start()
 	{
+		baseLight.GetComponent<MeshRenderer>().enabled = false;
+		towerLeftLight.GetComponent<MeshRenderer>().enabled = false;
+		towerRightLight.GetComponent<MeshRenderer>().enabled = false;
 	}
 
 	private void Update()
 	{
+		UpdateLight(baseLight, ref bIsBaseLightOn, fBaseLightStartedAt, ref fBaseFlashStartedAt);
+		UpdateLight(towerLeftLight, ref bIsTowerLeftLightOn, fTowerLeftLightStartedAt, ref fTowerLeftFlashStartedAt);
+		UpdateLight(towerRightLight, ref bIsTowerRightLightOn, fTowerRightLightStartedAt, ref fTowerRightFlashStartedAt);
+	}
+
+	/// <summary>
+	/// A lit lamp flashes every K_FLASH_DURATION and goes out after K_LIGHT_DURATION.
+	/// </summary>
+	private void UpdateLight(Transform light, ref bool bIsOn, float fStartedAt, ref float fFlashStartedAt)
+	{
+		if (!bIsOn)
+			return;
+		lightMesh = light.GetComponent<MeshRenderer>();
+		if (Time.time - fStartedAt > K_LIGHT_DURATION)
+		{
+			bIsOn = false;
+			lightMesh.enabled = false;
+		}
+		else if (Time.time - fFlashStartedAt > K_FLASH_DURATION)
+		{
+			fFlashStartedAt = Time.time;
+			lightMesh.enabled = !lightMesh.enabled;
+		}
 	}
 
 	/// <summary>
@@ -61,17 +87,30 @@ public class CustardMachineLights : MonoBehaviour
 	/// </summary>
 	private void PlayRandomFX()
 	{
+		AudioClip[] clips = { clipFXBoing01, clipFXBoing02, clipFXHooter };
+		GetComponent<AudioSource>().PlayOneShot(clips[Random.Range(0, clips.Length)]);
+	}
+
+	private void LightUp(Transform light, ref bool bIsOn, ref float fStartedAt, ref float fFlashStartedAt)
+	{
+		bIsOn = true;
+		fStartedAt = fFlashStartedAt = Time.time;
+		light.GetComponent<MeshRenderer>().enabled = true;
+		PlayRandomFX();
 	}
 
 	public void OnTouchBase()
 	{
+		LightUp(baseLight, ref bIsBaseLightOn, ref fBaseLightStartedAt, ref fBaseFlashStartedAt);
 	}
 
 	public void OnTouchTowerLeft()
 	{
+		LightUp(towerLeftLight, ref bIsTowerLeftLightOn, ref fTowerLeftLightStartedAt, ref fTowerLeftFlashStartedAt);
 	}
 
 	public void OnTouchTowerRight()
 	{
+		LightUp(towerRightLight, ref bIsTowerRightLightOn, ref fTowerRightLightStartedAt, ref fTowerRightFlashStartedAt);
 	}
 }

@@ -19,29 +19,36 @@ public class CustardTubbyAnimEvents : MonoBehaviour
 
 	private void Start()
 	{
+		parentAudioSource = transform.parent.GetComponent<AudioSource>();
 	}
 
 	public void OnDrinkCustard()
 	{
+		parentAudioSource.PlayOneShot(clipDrinkCustard);
 	}
 
 	public void OnHere()
 	{
+		parentAudioSource.PlayOneShot(clipHere);
 	}
 
 	public void OnThankYou()
 	{
+		parentAudioSource.PlayOneShot(clipThankYou);
 	}
 
 	public void OnWhatAMess()
 	{
+		parentAudioSource.PlayOneShot(clipWhatAMess);
 	}
 
 	public void OnNoonoo()
 	{
+		parentAudioSource.PlayOneShot(clipNoonoo);
 	}
 
 	public void OnTubbyLovesNoonoo()
 	{
+		parentAudioSource.PlayOneShot(clipTubbyLovesNoonoo);
 	}
 }

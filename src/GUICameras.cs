@@ -18,7 +18,6 @@ public class GUICameras : MonoBehaviour
     {
         ptrGUIMgr = GetComponent<GUIManager>();
         GameObject obj = new GameObject("GUICamera");
-        obj.transform.parent = transform;
         obj.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, -10);
         ptrGUIMgr.GUICamera = obj.AddComponent<Camera>();
         ptrGUIMgr.GUICamera.orthographic = true;

@@ -68,39 +68,80 @@ public class GUIMgrCustard : MonoBehaviour
 
     void Awake()
     {
+        statePreInit = PreInit;
+        stateInit = Init;
+        stateIntro = Init;
+        stateActive = Active;
+        statePaused = Paused;
+        currentState = statePreInit;
+        ptrGUIManager = GetComponent<GUIManager>();
+        defaultBtnAudioSrc = GetComponent<AudioSource>();
+        danceBtnAudioSrc = gameObject.AddComponent<AudioSource>();
     }
 
     public void Initialize()
     {
+        ptrCameraMgr = FindObjectOfType<CameraMgrCustard>();
+        ChangeState(stateInit);
     }
 
     public void ShowGUI()
     {
+        ChangeState(stateActive);
     }
 
     public void Pause()
     {
+        ChangeState(statePaused);
     }
 
     public void Unpause()
     {
+        ChangeState(previousState);
     }
 
     public void OnPlayButtonSound(string btnName)
     {
+        if (currentState != stateActive)
+            return;
+        if (btnName == guiBtnCamera.name)
+            defaultBtnAudioSrc.PlayOneShot(sndCamera);
+        else if (btnName == guiBtnToMenu.name)
+            defaultBtnAudioSrc.PlayOneShot(sndToMenu);
     }
 
     public void OnButtonMessage(string btnName)
     {
+        if (currentState != stateActive)
+            return;
+        if (btnName == guiBtnCamera.name)
+            ptrCameraMgr.ChangeCameraView();
+        else if (btnName == guiBtnDance.name)
+        {
+            danceBtnAudioSrc.clip = sndDance;
+            danceBtnAudioSrc.Play();
+        }
+        else if (btnName == guiBtnToMenu.name)
+            FindObjectOfType<SceneMgrCustard>().ExitSceneAfterDoubleTap();
     }
 
     void ChangeState(StateGUIMgrCustard newState)
     {
+        nextState = newState;
+        bExitingState = true;
     }
 
     // Update is called once per frame
     void Update ()
 	{
+        currentState();
+        if (bExitingState)
+        {
+            previousState = currentState;
+            currentState = nextState;
+            bEnteringState = true;
+            bExitingState = false;
+        }
 	}
 
     /// <summary>
@@ -115,6 +156,11 @@ public class GUIMgrCustard : MonoBehaviour
     /// </summary>
     void Init()
     {
+        if (bEnteringState)
+        {
+            bEnteringState = false;
+            ShowButtons(false);
+        }
     }
 
     /// <summary>
@@ -122,6 +168,12 @@ public class GUIMgrCustard : MonoBehaviour
     /// </summary>
     void Active()
     {
+        if (bEnteringState)
+        {
+            bEnteringState = false;
+            bIsInitialized = true;
+            ShowButtons(true);
+        }
     }
 
     /// <summary>
@@ -129,5 +181,12 @@ public class GUIMgrCustard : MonoBehaviour
     /// </summary>
     void Paused()
     {
+    }
+
+    void ShowButtons(bool bShow)
+    {
+        guiBtnCamera.Hide(!bShow);
+        guiBtnDance.Hide(!bShow);
+        guiBtnToMenu.Hide(!bShow);
     }
 }

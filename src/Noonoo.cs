@@ -53,6 +53,16 @@ public class Noonoo : MonoBehaviour
 	// -------------------------------------------------------------------
 	private void Awake()
 	{
+		stateInit = Init;
+		stateIntro = Intro;
+		stateEnter = Enter;
+		statePrepare = Prepare;
+		stateClean = Clean;
+		stateExit = Exit;
+		currentState = stateInit;
+		thisTransform = transform;
+		thisNoonoo = transform;
+		thisAudio = GetComponent<AudioSource>();
 	}
 
 	public void Start()
@@ -61,6 +71,8 @@ public class Noonoo : MonoBehaviour
 
 	private void ChangeState(StateNoonoo newState)
 	{
+		nextState = newState;
+		bExitingState = true;
 	}
 
 	/// <summary>
@@ -68,14 +80,40 @@ public class Noonoo : MonoBehaviour
 	/// </summary>
 	public void OnStartIntro()
 	{
+		ChangeState(stateIntro);
 	}
 
 	public void OnStartCleaningEvent(int startingPoint)
 	{
+		eStartingPoint = (PrepAndCleanFrom)startingPoint;
+		ChangeState(stateEnter);
 	}
 
 	private void Update()
 	{
+		currentState();
+		if (bExitingState)
+		{
+			previousState = currentState;
+			currentState = nextState;
+			bEnteringState = true;
+			bExitingState = false;
+		}
+	}
+
+	/// <summary>
+	/// Plays the clip on entering the state, and moves on to the next state once it has ended.
+	/// </summary>
+	private void PlayThen(string clip, StateNoonoo next)
+	{
+		Animation anim = GetComponent<Animation>();
+		if (bEnteringState)
+		{
+			bEnteringState = false;
+			anim.Play(clip);
+		}
+		else if (!anim.isPlaying)
+			ChangeState(next);
 	}
 
 	private void Init()
@@ -84,21 +122,28 @@ public class Noonoo : MonoBehaviour
 
 	private void Intro()
 	{
+		PlayThen("Intro", stateInit);
 	}
 
 	private void Enter()
 	{
+		PlayThen("Enter", statePrepare);
 	}
 
 	private void Prepare()
 	{
+		PlayThen("Prepare" + eStartingPoint, stateClean);
 	}
 
 	private void Clean()
 	{
+		PlayThen("Clean" + eStartingPoint, stateExit);
 	}
 
 	private void Exit()
 	{
+		PlayThen("Exit", stateInit);
+		if (bExitingState)
+			thisAudio.PlayOneShot(clipNoonooCleanedUp);
 	}
 }

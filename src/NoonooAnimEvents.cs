@@ -14,21 +14,26 @@ public class NoonooAnimEvents : MonoBehaviour
 
 	public void OnTrundle()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipTrundle);
 	}
 
 	public void OnEyesMove()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipEyesMove);
 	}
 
 	public void OnFullTummy()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipFullTummy);
 	}
 
 	public void OnSlurp01()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipSlurp01);
 	}
 
 	public void OnSlurp02()
 	{
+		GetComponent<AudioSource>().PlayOneShot(clipSlurp02);
 	}
 }

@@ -63,34 +63,65 @@ public class PlayerCustard : MonoBehaviour
 	// -------------------------------------------------------------------
 	private void Awake()
 	{
+		statePreInit = PreInit;
+		stateInit = Init;
+		stateActiveIntro = ActiveIntro;
+		stateActive = Active;
+		statePaused = Paused;
+		currentState = statePreInit;
 	}
 
 	public void Initialize()
 	{
+		ChangeState(stateInit);
 	}
 
 	public void ActivateIntro()
 	{
+		ChangeState(stateActiveIntro);
 	}
 
 	public void Activate()
 	{
+		ChangeState(stateActive);
 	}
 
 	public void Pause()
 	{
+		ChangeState(statePaused);
 	}
 
 	public void Unpause()
 	{
+		ChangeState(previousState);
 	}
 
 	private void ChangeState(StatePlayerCustard newState)
 	{
+		nextState = newState;
+		bExitingState = true;
 	}
 
 	private void Update()
 	{
+		currentState();
+		if (bExitingState)
+		{
+			previousState = currentState;
+			currentState = nextState;
+			bEnteringState = true;
+			bExitingState = false;
+		}
+	}
+
+	/// <summary>
+	/// The collider under touch 0, seen from the camera in use.
+	/// </summary>
+	private Collider TouchedCollider(out Ray ray)
+	{
+		RaycastHit hit;
+		ray = Camera.main.ScreenPointToRay(ptrInputCommon.Position);
+		return Physics.Raycast(ray, out hit) ? hit.collider : null;
 	}
 
 	private void OnDrawGizmos()
@@ -99,14 +130,33 @@ public class PlayerCustard : MonoBehaviour
 
 	private void CheckForGUIDoubleTap()
 	{
+		Collider hit = TouchedCollider(out doubletapRay);
+		if (hit == null || (hit.name != "DoubleTapTopLeft" && hit.name != "DoubleTapTopRight"))
+			return;
+		bool bLeft = hit.name == "DoubleTapTopLeft";
+		if ((bLeft ? bIsTopRightTapped : bIsTopLeftTapped) && Time.time - fDoubleTapStart < DOUBLE_TAP_TIME)
+		{
+			ptrSceneMgr.ExitSceneAfterDoubleTap();
+			return;
+		}
+		bIsTopLeftTapped = bLeft;
+		bIsTopRightTapped = !bLeft;
+		fDoubleTapStart = Time.time;
+		ptrSceneMgr.AnimateGUIExitGuide(!bLeft);
 	}
 
 	private void CheckForTouchTubby()
 	{
+		Collider hit = TouchedCollider(out tubbyRay);
+		if (hit != null && (hit.GetComponent<TeletubbyCustard>() != null || hit.GetComponent<CS_TubbyWaypointActivity>() != null))
+			ptrSceneMgr.OnTubbyTouched(hit.name);
 	}
 
 	private void CheckForTouchMachine()
 	{
+		Collider hit = TouchedCollider(out machineRay);
+		if (hit != null && hit.transform.parent != null && hit.transform.parent.GetComponent<CustardMachine>() != null)
+			ptrSceneMgr.OnMachineTouched(hit.name);
 	}
 
 	private void PreInit()
@@ -115,14 +165,31 @@ public class PlayerCustard : MonoBehaviour
 
 	private void Init()
 	{
+		ptrSceneMgr = FindObjectOfType<SceneMgrCustard>();
+		ptrAI = FindObjectOfType<AICustard>();
+		ptrInputCommon = FindObjectOfType<InputCommonInfo>();
 	}
 
 	private void ActiveIntro()
 	{
+		if (ptrInputCommon.TouchBegan)
+			CheckForTouchTubby();
 	}
 
 	private void Active()
 	{
+		if (ptrInputCommon.TouchBegan)
+		{
+			ptrSceneMgr.ScreenTouched(ptrInputCommon.Position);
+			ptrAI.ScreenTouched();
+			CheckForGUIDoubleTap();
+			CheckForTouchTubby();
+			CheckForTouchMachine();
+		}
+		if (ptrInputCommon.TouchBegan || (ptrInputCommon.IsTouched && ptrInputCommon.DeltaPosition.magnitude > 0))
+			ptrSceneMgr.UpdateParticleTrailPosition(ptrInputCommon.Position);
+		if (ptrInputCommon.TouchEnded)
+			ptrAI.ScreenTouchEnded();
 	}
 
 	private void Paused()

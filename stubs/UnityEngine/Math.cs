@@ -120,6 +120,7 @@ namespace UnityEngine
 		public static float Abs(float f) { return MathF.Abs(f); }
 		public static float Sin(float f) { return MathF.Sin(f); }
 		public static float Min(float a, float b) { return MathF.Min(a, b); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Max(float a, float b) { return MathF.Max(a, b); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 	}
