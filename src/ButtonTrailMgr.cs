@@ -49,7 +49,10 @@ public class ButtonTrailMgr : MonoBehaviour
     public void UpdateTrail(Transform button)
     {
         if (!bIsActive)
+        {
             ActivateTrail(button);
+            return;
+        }
         trails[iTrailIndex].transform.position = button.position;
         trails[iTrailIndex].GetComponent<ButtonTrail>().StartAnimation();
         iTrailIndex = (iTrailIndex + 1) % trails.Length;

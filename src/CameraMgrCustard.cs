@@ -47,7 +47,7 @@ public partial class CameraMgrCustard : MonoBehaviour
 	{
 #region		new_code
 		//Need to find a suitable default view to activate cameras for embarassments
-		camViewIndex = Mathf.CeilToInt(Random.Range(-0.49f, cam01Positions.Length-0.51f));
+		camViewIndex = Mathf.RoundToInt(Random.Range(-0.49f, cam01Positions.Length-0.51f));
 #endregion
 		fadeScript = GetComponent<CameraFadeInOut>();
 		cam01Script = cam1.GetComponent<CamBehaviour01>();

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width = 1, height = 1;
 	}
 
 	public class Texture2D : Texture

@@ -33,15 +33,12 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
-		public static Vector3 operator *(float f, Vector3 a) { return a * f; }
 		public static Vector3 operator /(Vector3 a, float f) { return new Vector3(a.x / f, a.y / f, a.z / f); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Vector3 v && v == this; }
 		public override int GetHashCode() { return 0; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01(t); }
 		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d)
 		{
 			var v = b - a;
@@ -84,7 +81,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0); } }
 		public override string ToString() { return $"{r:0.##} {g:0.##} {b:0.##} {a:0.##}"; }
 	}
 
@@ -117,19 +113,16 @@ namespace UnityEngine
 		public static float Clamp01(float v) { return Math.Clamp(v, 0, 1); }
 		public static int CeilToInt(float f) { return (int)MathF.Ceiling(f); }
 		public static int FloorToInt(float f) { return (int)MathF.Floor(f); }
-		public static float Abs(float f) { return MathF.Abs(f); }
-		public static float Sin(float f) { return MathF.Sin(f); }
+		public static int RoundToInt(float f) { return (int)MathF.Round(f); }
 		public static float Min(float a, float b) { return MathF.Min(a, b); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Max(float a, float b) { return MathF.Max(a, b); }
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 	}
 
 	public static class Random
 	{
 		private static System.Random rng = new System.Random(0);
 		public static void InitState(int seed) { rng = new System.Random(seed); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float a, float b) { return a + (b - a) * (float)rng.NextDouble(); }
 		public static int Range(int a, int b) { return b > a ? rng.Next(a, b) : a; }
 	}

@@ -51,7 +51,6 @@ namespace UnityEngine
 	}
 
 	public enum QueueMode { CompleteOthers, PlayNow }
-	public enum WrapMode { Default, Once, Loop }
 
 	public class AnimationEvent
 	{
@@ -63,7 +62,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length = 1;
-		public WrapMode wrapMode;
 		public List<AnimationEvent> events = new List<AnimationEvent>();
 		public void AddEvent(AnimationEvent e) { events.Add(e); }
 	}
@@ -72,9 +70,8 @@ namespace UnityEngine
 	{
 		public string name;
 		public AnimationClip clip;
-		public float time, speed = 1;
+		public float time;
 		public bool enabled;
-		public WrapMode wrapMode;
 		public float length { get { return clip.length; } }
 	}
 
@@ -92,10 +89,9 @@ namespace UnityEngine
 			}
 		}
 
-		public void AddClip(AnimationClip c, string n) { states[n] = new AnimationState { name = n, clip = c, wrapMode = c.wrapMode }; }
+		public void AddClip(AnimationClip c, string n) { states[n] = new AnimationState { name = n, clip = c }; }
 
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
-		public bool IsPlaying(string n) { return states.TryGetValue(n, out var s) && s.enabled; }
 
 		public bool Play(string n)
 		{
@@ -103,8 +99,6 @@ namespace UnityEngine
 			this[n].enabled = true;
 			return true;
 		}
-
-		public void CrossFade(string n) { Play(n); }
 
 		public void Blend(string n, float weight = 1, float fade = 0.3f) { this[n].enabled = true; }
 
@@ -121,20 +115,16 @@ namespace UnityEngine
 			foreach (var s in states.Values) { s.enabled = false; s.time = 0; }
 		}
 
-		public void Stop(string n) { this[n].enabled = false; this[n].time = 0; }
-
 		/// <summary>Moves the playing clips on, sending the events they pass.</summary>
 		internal void Advance(float dt)
 		{
 			foreach (var s in states.Values.Where(s => s.enabled).ToList())
 			{
 				float t0 = s.time;
-				s.time += dt * s.speed;
+				s.time += dt;
 				foreach (var e in s.clip.events)
 					if (e.time >= t0 && e.time < s.time) SendMessage(e.functionName, e.intParameter);
-				if (s.time < s.length) continue;
-				if (s.wrapMode == WrapMode.Loop) s.time -= s.length;
-				else { s.enabled = false; s.time = 0; }
+				if (s.time >= s.length) { s.enabled = false; s.time = 0; }
 			}
 			if (!isPlaying && queue.Count > 0)
 			{

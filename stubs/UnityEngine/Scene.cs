@@ -79,13 +79,11 @@ namespace UnityEngine
 
 	public class PhysicMaterial : Object
 	{
-		public float bounciness;
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic;
 		private bool sleeping;
 		public void Sleep() { sleeping = true; }
 		public void WakeUp() { sleeping = false; }
@@ -94,14 +92,10 @@ namespace UnityEngine
 
 	public class SpringJoint : Component
 	{
-		public float spring, damper;
-		public Rigidbody connectedBody;
 	}
 
 	public class Collision
 	{
-		public GameObject gameObject;
-		public Vector3 relativeVelocity;
 	}
 
 	public class Mesh : Object
@@ -111,8 +105,6 @@ namespace UnityEngine
 		public Color[] colors = new Color[0];
 		public int[] triangles = new int[0];
 		public Bounds bounds;
-
-		public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; }
 
 		public void RecalculateBounds()
 		{

@@ -14,7 +14,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -53,7 +52,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get { return Engine.level; } }
 		public static void LoadLevel(string name) { Engine.pending = name; }
 	}
 
@@ -64,8 +62,6 @@ namespace UnityEngine
 		public static float GetFloat(string k, float d = 0) { return values.TryGetValue(k, out var v) ? (float)v : d; }
 		public static void SetInt(string k, int v) { values[k] = v; }
 		public static void SetFloat(string k, float v) { values[k] = v; }
-		public static bool HasKey(string k) { return values.ContainsKey(k); }
-		public static void Save() { }
 	}
 
 	public static class Debug
