@@ -5,14 +5,14 @@ using Xunit;
 public class CustardTests
 {
 	/// <summary>The custard level after its intro, with automatic play off unless asked.</summary>
-	static void Game()
+	internal static void Game()
 	{
 		Run.Level("Custard", "wait 8.1");
 		Run.Find<AICustard>("AI").enabled = false;
 	}
 
 	/// <summary>A tap on the named collider, where the camera in use shows it.</summary>
-	static string Tap(string name)
+	internal static string Tap(string name)
 	{
 		var p = Camera.main.WorldToScreenPoint(GameObject.Find(name).GetComponent<BoxCollider>().bounds.center);
 		return $"tap {p.x} {p.y}\n";
@@ -21,7 +21,7 @@ public class CustardTests
 	static TeletubbyCustard Tubby(string name) { return Run.Find<TeletubbyCustard>(name); }
 
 	/// <summary>Sends the character to the machine and taps the button.</summary>
-	static string Send(string name, int taps)
+	internal static string Send(string name, int taps)
 	{
 		var o = Run.Cmd(Tap(name) + "wait 4.1", false);
 		return o + Run.Cmd(string.Concat(Enumerable.Repeat(Tap("MachineButton"), taps)) + "wait 1", false);
