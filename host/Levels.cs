@@ -30,7 +30,7 @@ public static class Levels
 		Engine.levels[name] = () => { build(); Host.Placeholders(); };
 	}
 
-	/// <summary>An object at a local position, with its components.</summary>
+	/// <summary>An object under the parent, with its components.</summary>
 	public static GameObject Obj(string name, Transform parent, params Type[] comps)
 	{
 		var g = new GameObject(name);

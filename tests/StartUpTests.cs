@@ -11,6 +11,7 @@ public class StartUpTests
 		Engine.Frame();
 		Assert.Equal("txtHelloSequenceBG", hello.material.mainTexture.name);
 		Assert.Equal("MainMenu", Engine.level);
+		Assert.Contains("sound: GUI sndTheme", Run.Cmd("wait 0.1", false));
 
 		var info = Run.Find<InputCommonInfo>("StartApp");
 		Input.Set(TouchPhase.Began, new Vector2(10, 20));
