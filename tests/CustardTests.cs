@@ -43,6 +43,11 @@ public class CustardTests
 		Assert.Contains("quad Dance", o);
 		Assert.Contains("collider TinkyWinky", o);
 		Assert.DoesNotContain("PoIntro", o);
+		for (int seed = 0; seed < 20; seed++)
+		{
+			Random.InitState(seed);
+			Run.Find<CameraMgrCustard>("CameraMgr").Initialize();
+		}
 	}
 
 	[Fact]
