@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CS_TubbyWaypointActivity : MonoBehaviour
+public class CS_TubbyWaypointActivity : MonoBehaviour
 {
 	// Editor
 	public GameObject decalShadow;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CameraMgrCustard : MonoBehaviour
+public class CameraMgrCustard : MonoBehaviour
 {
     // -------------------------------------------------------------------
     // Constants
