@@ -17,7 +17,7 @@ public class GUIMgrCustard : MonoBehaviour
     public GUIQuadObj guiBtnDance;
     public GUIQuadObj guiBtnToMenu;
     /// <summary>
-    /// Button is the class from GUIQuadObj.cs, not a UnityEngine.UI type; this file imports only
+    /// Button is the class from Button.cs, not a UnityEngine.UI type; this file imports only
     /// UnityEngine.
     /// </summary>
     public Button btnScriptCamera;
