@@ -266,7 +266,7 @@ public class ParentMenuGUI : MonoBehaviour
 		Texture2D[] dial = { txtDialDurationShort, txtDialDurationMedium, txtDialDurationLong };
 		if (GUI.Button(Layout(160, 240, 70, 70), dial[(int)eGameDuration]))
 		{
-			eGameDuration = (GameDuration)(((int)eGameDuration + 1) % 3);
+			eGameDuration = (GameDuration)(((int)eGameDuration + 1) % K_GAME_DURATIONS.Length);
 			fGameDuration = K_GAME_DURATIONS[(int)eGameDuration];
 			PlayerPrefs.SetFloat("GameDuration", fGameDuration);
 		}
